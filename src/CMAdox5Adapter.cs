@@ -49,7 +49,7 @@ namespace DemoLib
                     if (recordSet != null && recordSet.RecordCount > 0)
                     {
                         //不知道為啥要Access欄位的Value→自行定義
-                        object aRecordValue_Test = recordSet.Fields[0].Value;
+                        _ = recordSet.Fields[0].Value;
                     }
 
                     // RecordCount can be -1 when the count is unknown; that case and a null

@@ -36,7 +36,7 @@ namespace DemoLib
                     if (recordSet != null && recordSet.RecordCount > 0)
                     {
                         //不知道為啥要Access欄位的Value→自行定義
-                        object aRecordValue_Test = recordSet.Fields[0].Value;
+                        _ = recordSet.Fields[0].Value;
                     }
 
                     // A RecordCount of 0 still fills an empty table; only null or a negative count
